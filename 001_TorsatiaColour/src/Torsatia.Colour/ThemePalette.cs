@@ -1,0 +1,14 @@
+namespace Torsatia.Colour;
+
+public enum ThemeMode
+{
+    Light,
+    Dark
+}
+
+public enum StatusColor
+{
+    Gray,
+    Success,
+    Halfway
+}

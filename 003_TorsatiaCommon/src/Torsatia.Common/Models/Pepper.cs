@@ -1,0 +1,7 @@
+namespace Torsatia.Common.Models;
+
+public class Pepper
+{
+    public string Salt { get; set; }
+    public string Chilly { get; set; }
+}

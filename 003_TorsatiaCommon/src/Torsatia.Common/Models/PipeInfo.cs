@@ -1,0 +1,6 @@
+namespace Torsatia.Common.Models;
+
+public class PipeInfo
+{
+    public string PipeName { get; set; }
+}

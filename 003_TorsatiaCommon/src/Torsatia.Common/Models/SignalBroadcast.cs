@@ -1,0 +1,7 @@
+namespace Torsatia.Common.Models;
+
+public class SignalBroadcast
+{
+    public SignalMessage SignalMessage { get; set; }
+    public bool PrintLog { get; set; }
+}

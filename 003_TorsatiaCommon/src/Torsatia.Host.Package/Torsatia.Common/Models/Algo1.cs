@@ -1,0 +1,8 @@
+namespace Torsatia.Common.Models
+{
+    public class Algo1
+    {
+        public AlgoTradeInfo TradeInfo;
+    }
+
+}
