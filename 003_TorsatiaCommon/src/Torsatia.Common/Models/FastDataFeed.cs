@@ -1,5 +1,3 @@
-using Torsatia.Common.Interfaces;
-
 namespace Torsatia.Common.Models
 {
     public class FastDataFeed
