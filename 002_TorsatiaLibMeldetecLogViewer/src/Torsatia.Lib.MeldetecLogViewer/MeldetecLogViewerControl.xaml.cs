@@ -532,6 +532,7 @@ public partial class MeldetecLogViewerControl : UserControl
 
             string search = await this.Dispatcher.InvokeAsync(() =>
                 this.HighlightsSearchBox.Text.Trim());
+            _highlightText = search;
 
             var rows = await this.Dispatcher.InvokeAsync(() =>
                 this.MyCollections.ToList());
@@ -784,8 +785,36 @@ public partial class MeldetecLogViewerControl : UserControl
     }
 
 
-    private void ReloadButton_Click(object sender, RoutedEventArgs e)
+    private async void ReloadButton_Click(object sender, RoutedEventArgs e)
     {
+        try
+        {
+            await ClearAsync();
+            StopwatchStart();
+            string dir = this.CurrentDir;
+            await Task.Run(() =>
+            {
+                DateTime since = DateTime.Now.AddHours(-24);
+                var files = new DirectoryInfo(dir).GetFiles("*.log").Where(f => f.LastWriteTime >= since).OrderBy(f => f.LastWriteTime);
+                foreach (var file in files)
+                {
+                    string text = string.Join(Environment.NewLine, WriteSafeReadAllLines(file.FullName));
+                    using var csv = CsvReader.Create(new StringReader(text), new CsvReaderOptions { HasHeader = false }, false);
+                    foreach (var record in csv.GetRecords<CsvMessage>())
+                    {
+                        if (record.DT >= since)
+                        {
+                            Add(record);
+                        }
+                    }
+                }
+            });
+            Add(new CsvMessage() { DT = DateTime.Now, Level = EnumLog.LogLevel.Info, Tag = ThemeManager.LogTagHighlightWhite, Msg = "END_STOPWATCH" });
+        }
+        catch (Exception ex)
+        {
+            Add(new CsvMessage() { DT = DateTime.Now, Level = EnumLog.LogLevel.Error, Tag = ThemeManager.LogTagError, Msg = $"[ReloadButton_Click]: {ex.Message}" });
+        }
     }
 
 
