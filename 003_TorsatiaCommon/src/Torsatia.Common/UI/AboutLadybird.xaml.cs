@@ -158,6 +158,14 @@ namespace Torsatia.Common.UI
                 surface.AddLadybird(guestBitmap, offsetSeconds, false, 18);
             }
 
+            // Marquee: the product name scrolls along the bottom
+            MarqueeSurface? marquee = null;
+            if (_marquee)
+            {
+                marquee = new MarqueeSurface(_productName + "   ", 18);
+                MarqueeCanvas.Children.Add(marquee);
+            }
+
             // 4. Render Pass
             Stopwatch sw = Stopwatch.StartNew();
             double lastTime = sw.Elapsed.TotalSeconds;
@@ -177,6 +185,7 @@ namespace Torsatia.Common.UI
                 double height = LadybirdCanvas.ActualHeight > 0 ? LadybirdCanvas.ActualHeight : 650;
 
                 surface.UpdateAndRender(delta, width, height);
+                marquee?.UpdateAndRender(delta, MarqueeCanvas.ActualWidth);
 
                 UpdateDrummers(_drummerClock.Elapsed.TotalSeconds);
             };
