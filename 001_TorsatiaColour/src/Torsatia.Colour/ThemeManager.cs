@@ -68,6 +68,7 @@ public static class ThemeManager
     static ThemeManager()
     {
         ApplyTheme_General();
+        ApplyLightTheme();
     }
 
     private static void ApplyTheme_General()
