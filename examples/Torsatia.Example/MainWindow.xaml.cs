@@ -1,3 +1,4 @@
+using System.IO;
 using System.Windows;
 using System.Windows.Threading;
 using Meldetec.LogViewer.Lib.Models;
@@ -16,9 +17,10 @@ public partial class MainWindow : Window
 
     public MainWindow()
     {
+        Directory.CreateDirectory(Path.Combine(AppContext.BaseDirectory, "Data"));
         InitializeComponent();
         logViewer.ShowSaveButton();
-        logViewer.ShowLoad24HoursButton(AppContext.BaseDirectory);
+        logViewer.ShowLoad24HoursButton(Environment.CurrentDirectory);
 
         _server.Start();
         _client.ConnectToServer();

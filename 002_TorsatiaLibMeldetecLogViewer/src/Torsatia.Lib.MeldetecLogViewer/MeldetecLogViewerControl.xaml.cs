@@ -649,7 +649,7 @@ public partial class MeldetecLogViewerControl : UserControl
 
                     bool isHighlighted = !string.IsNullOrEmpty(_highlightText)
                                          && !string.IsNullOrEmpty(csv.Msg)
-                                         && csv.Msg.Contains(_highlightText, StringComparison.OrdinalIgnoreCase);
+                                         && _highlightText.Split(delimiter, StringSplitOptions.RemoveEmptyEntries).Any(word => csv.Msg.Contains(word, StringComparison.OrdinalIgnoreCase));
 
                     string msg;
                     if (string.Equals(csv.Msg?.Trim(), "END_STOPWATCH", StringComparison.OrdinalIgnoreCase))
