@@ -62,6 +62,7 @@ namespace Torsatia.Common.IPC
                     {
                         _reader = new StreamReader(_pipeClient);
                         _writer = new StreamWriter(_pipeClient) { AutoFlush = true };
+                        IsExit = false;
                         ReceiveMessages();
                         break;
                     }
@@ -93,6 +94,8 @@ namespace Torsatia.Common.IPC
             catch (IOException) { }
             finally
             {
+                Cleanup();
+                IsExit = true;
                 ConnectToServer();
             }
         }

@@ -12,20 +12,21 @@ namespace Torsatia.Common.IPC;
 
 public class PipeServer
 {
-    public Queue<string> ClientMessages;
+    public ConcurrentQueue<string> ClientMessages;
 
     private string _pipeName;
 
     private CancellationTokenSource _cts = new CancellationTokenSource();
 
     // 线程安全的列表, 适合添加/删除
-    private ConcurrentBag<NamedPipeServerStream> _clients = new ConcurrentBag<NamedPipeServerStream>();
+    // 每个 client 一把写锁, 回声和广播不会同时写同一个管道
+    private ConcurrentDictionary<NamedPipeServerStream, SemaphoreSlim> _clients = new ConcurrentDictionary<NamedPipeServerStream, SemaphoreSlim>();
 
 
     public PipeServer(string pipeName)
     {
         _pipeName = pipeName;
-        ClientMessages = new Queue<string>();
+        ClientMessages = new ConcurrentQueue<string>();
     }
 
     public void Start()
@@ -49,18 +50,27 @@ public class PipeServer
                     PipeOptions.Asynchronous
                 );
 
-                await server.WaitForConnectionAsync(token);
+                try
+                {
+                    await server.WaitForConnectionAsync(token);
+                }
+                catch
+                {
+                    server.Dispose();
+                    throw;
+                }
 
-                _clients.Add(server);
+                var writeLock = new SemaphoreSlim(1, 1);
+                _clients.TryAdd(server, writeLock);
 
-                _ = HandleClientAsync(server, token);
+                _ = HandleClientAsync(server, writeLock, token);
             }
         }
         catch (OperationCanceledException) { }
         catch (Exception) { }
     }
 
-    private async Task HandleClientAsync(NamedPipeServerStream pipe, CancellationToken token)
+    private async Task HandleClientAsync(NamedPipeServerStream pipe, SemaphoreSlim writeLock, CancellationToken token)
     {
         using var reader = new StreamReader(pipe);
         using var writer = new StreamWriter(pipe) { AutoFlush = true };
@@ -75,7 +85,15 @@ public class PipeServer
                 ClientMessages.Enqueue(line);
                 var pipeMessage = JsonConvert.DeserializeObject<PipeMessage>(line);
                 var echoMessage = new PipeMessage { Method = MethodType.Echo, Tick = pipeMessage.Tick };
-                await writer.WriteLineAsync(JsonConvert.SerializeObject(echoMessage));
+                await writeLock.WaitAsync();
+                try
+                {
+                    await writer.WriteLineAsync(JsonConvert.SerializeObject(echoMessage));
+                }
+                finally
+                {
+                    writeLock.Release();
+                }
             }
         }
         catch (IOException) { }
@@ -83,7 +101,7 @@ public class PipeServer
         finally
         {
             // 不管发生什么, 最后都断开
-            _clients.TryTake(out _);
+            _clients.TryRemove(pipe, out _);
             pipe.Dispose();
         }
     }
@@ -93,7 +111,7 @@ public class PipeServer
         _cts.Cancel();
 
         // 把当前所有 client 全部 dispose
-        foreach (var pipe in _clients)
+        foreach (var pipe in _clients.Keys)
         {
             try
             {
@@ -103,17 +121,18 @@ public class PipeServer
         }
 
         // 如果以后还要复用 server, 必须新建列表
-        _clients = new ConcurrentBag<NamedPipeServerStream>();
+        _clients = new ConcurrentDictionary<NamedPipeServerStream, SemaphoreSlim>();
     }
 
     public async Task BroadcastAsync(PipeMessage pipeMessage)
     {
         string json = JsonConvert.SerializeObject(pipeMessage);
 
-        foreach (var pipe in _clients)
+        foreach (var (pipe, writeLock) in _clients)
         {
             if (pipe.IsConnected)
             {
+                await writeLock.WaitAsync();
                 try
                 {
                     var writer = new StreamWriter(pipe) { AutoFlush = true };
@@ -122,6 +141,10 @@ public class PipeServer
                 catch (IOException) { }            // 对端关闭
                 catch (ObjectDisposedException) { } // 流已经被 Dispose
                                                     // 留给 HandleClientAsync 的 finally 去清理
+                finally
+                {
+                    writeLock.Release();
+                }
             }
         }
     }

@@ -66,6 +66,7 @@ namespace Torsatia.Common.UI
             _countdownTimer.Interval = TimeSpan.FromSeconds(1);
             _countdownTimer.Tick += CountdownTimer_Tick;
             _countdownTimer.Start();
+            Closed += (s, e) => _countdownTimer?.Stop();
 
             // Update button text immediately
             UpdateYesButtonText();
@@ -153,6 +154,10 @@ namespace Torsatia.Common.UI
                     dlg.btnNo.Content = no;
                 }
                 dlg.ShowDialog();
+                if (!dlg.Result)
+                {
+                    return -1;
+                }
                 if (dlg.r1.IsChecked.Value)
                 {
                     dlg.OptionNo = 0;
@@ -165,7 +170,7 @@ namespace Torsatia.Common.UI
             }
             catch
             {
-                return 0;
+                return -1;
             }
         }
 

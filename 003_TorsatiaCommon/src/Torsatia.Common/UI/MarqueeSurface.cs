@@ -69,7 +69,7 @@ namespace Torsatia.Common.UI
                 double drawX = _currentX;
 
                 // Draw the string repeatedly until it spans completely across the full window width
-                while (drawX < canvasWidth)
+                while (_textWidth > 0 && drawX < canvasWidth)
                 {
                     dc.DrawText(_formattedText, new Point(drawX, 0));
                     drawX += _textWidth;
