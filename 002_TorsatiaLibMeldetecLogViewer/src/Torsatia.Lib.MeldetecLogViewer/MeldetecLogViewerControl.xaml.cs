@@ -176,7 +176,7 @@ public partial class MeldetecLogViewerControl : UserControl
             double seconds = 0;
             while (!_engineCts.Token.IsCancellationRequested)
             {
-                CheckQueue();
+                lock (LogQueue) CheckQueue(); // ClearAsync waits for a batch in progress
                 seconds = DateTime.Now.Subtract(dt).TotalSeconds;
                 if (flag_ScrollToEnd
                     && seconds > 2)
@@ -298,6 +298,7 @@ public partial class MeldetecLogViewerControl : UserControl
     {
         try
         {
+            this.lstBox.PreviewKeyDown -= LstBox_PreviewKeyDown;
             this.lstBox.PreviewKeyDown += LstBox_PreviewKeyDown;
 
             this.lstBox.Dispatcher.BeginInvoke(new Action(() =>
@@ -313,6 +314,7 @@ public partial class MeldetecLogViewerControl : UserControl
                     if (sv != null)
                     {
                         _scrollViewer = sv;
+                        _scrollViewer.ScrollChanged -= ScrollViewer_ScrollChanged;
                         _scrollViewer.ScrollChanged += ScrollViewer_ScrollChanged;
                     }
                 }
@@ -343,7 +345,7 @@ public partial class MeldetecLogViewerControl : UserControl
     {
         try
         {
-            if (this._highlightIndices.Count > 0 && this.viewFilter.Count != this._highlightIndices.Count)
+            if (this._highlightIndices.Count > 0)
             {
                 int firstIndex = GetFirstVisibleIndex(this.lstBox);
                 int lastIndex = GetLastVisibleIndex(this.lstBox);
@@ -779,6 +781,7 @@ public partial class MeldetecLogViewerControl : UserControl
         }
         catch (Exception ex)
         {
+            Add(new CsvMessage() { DT = DateTime.Now, Level = EnumLog.LogLevel.Error, Tag = ThemeManager.LogTagError, Msg = $"[WriteSafeReadAllLines ({path})]: {ex.Message}" });
         }
 
         return Array.Empty<string>();
@@ -1004,7 +1007,7 @@ public partial class MeldetecLogViewerControl : UserControl
             SetClear = true;
 
             dispatcherTimer?.Stop();
-            LogQueue.Clear();
+            lock (LogQueue) LogQueue.Clear();
             Interlocked.Exchange(ref _loadedEntries, 0);
 
             await this.Dispatcher.InvokeAsync(() =>
