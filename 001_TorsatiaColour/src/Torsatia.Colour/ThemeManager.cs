@@ -273,7 +273,7 @@ public static class ThemeManager
         GetOrCreateBrush("IconPowerDisable", c_Gray4);
         GetOrCreateBrush("IconPowerBusy", c_OrangeDim);
         GetOrCreateBrush("IconPowerLogin", c_GreenDim);
-        GetOrCreateBrush("IconPowerLoginLime", c_OrangeDim);
+        GetOrCreateBrush("IconPowerLoginLime", c_GreenDim);
         GetOrCreateBrush("IconPowerLoginMedium", c_BlueDim);
         GetOrCreateBrush("IconPowerLogout", c_Gray4);
     }
