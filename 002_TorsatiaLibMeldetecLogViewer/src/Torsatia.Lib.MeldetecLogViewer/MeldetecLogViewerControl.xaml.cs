@@ -421,18 +421,18 @@ public partial class MeldetecLogViewerControl : UserControl
     {
         if (obj == null) return default; // Returns null for reference types
                                          // Use a stack instead of recursion to prevent StackOverflow on deep visual trees
-        var queue = new Stack<DependencyObject>();
-        queue.Push(obj);
+        var stack = new Stack<DependencyObject>();
+        stack.Push(obj);
 
-        while (queue.Count > 0)
+        while (stack.Count > 0)
         {
-            var current = queue.Pop();
+            var current = stack.Pop();
             if (current is T typed) return typed;
 
             int count = VisualTreeHelper.GetChildrenCount(current);
             for (int i = 0; i < count; i++)
             {
-                queue.Push(VisualTreeHelper.GetChild(current, i));
+                stack.Push(VisualTreeHelper.GetChild(current, i));
             }
         }
         return default;
@@ -766,16 +766,16 @@ public partial class MeldetecLogViewerControl : UserControl
     {
         try
         {
-            using (var csv = new FileStream(path, FileMode.Open, System.IO.FileAccess.Read, FileShare.ReadWrite))
+            using (var stream = new FileStream(path, FileMode.Open, System.IO.FileAccess.Read, FileShare.ReadWrite))
             {
-                using (var sr = new StreamReader(csv))
+                using (var sr = new StreamReader(stream))
                 {
-                    List<string> file = new List<string>();
+                    List<string> lines = new List<string>();
                     while (!sr.EndOfStream)
                     {
-                        file.Add(sr.ReadLine());
+                        lines.Add(sr.ReadLine());
                     }
-                    return file.ToArray();
+                    return lines.ToArray();
                 }
             }
         }
