@@ -370,8 +370,7 @@ public partial class MeldetecLogViewerControl : UserControl
                 }
 
 
-                var str = "Found: " + (this._currentHighlightIndex + 1).ToString() + " of " + this._highlightIndices.Count.ToString() + s;
-                this.lblStatusHighlights.Content = str;
+                this.lblStatusHighlights.Content = "Found: " + (this._currentHighlightIndex + 1).ToString() + " of " + this._highlightIndices.Count.ToString() + s;
                 if (stackHighlights_Status.Visibility != Visibility.Visible)
                 {
                     stackHighlights_Status.Visibility = Visibility.Visible;
@@ -381,8 +380,7 @@ public partial class MeldetecLogViewerControl : UserControl
             {
                 if (this.active_HighlightBox)
                 {
-                    var str = "Found: 0";
-                    this.lblStatusHighlights.Content = str;
+                    this.lblStatusHighlights.Content = "Found: 0";
                     if (stackHighlights_Status.Visibility != Visibility.Visible)
                     {
                         stackHighlights_Status.Visibility = Visibility.Visible;
@@ -442,8 +440,7 @@ public partial class MeldetecLogViewerControl : UserControl
     {
         try
         {
-            var nextIndex = MyCollections.Skip(currentIndex + 1).Select((row, idx) => new { row, idx = idx + currentIndex + 1 }).FirstOrDefault(x => x.row.IsHighlighted)?.idx ?? -1;
-            return nextIndex;
+            return MyCollections.Skip(currentIndex + 1).Select((row, idx) => new { row, idx = idx + currentIndex + 1 }).FirstOrDefault(x => x.row.IsHighlighted)?.idx ?? -1;
         }
         catch (Exception ex)
         {
@@ -455,8 +452,7 @@ public partial class MeldetecLogViewerControl : UserControl
     {
         try
         {
-            var prevIndex = MyCollections.Take(currentIndex).Select((row, idx) => new { row, idx }).LastOrDefault(x => x.row.IsHighlighted)?.idx ?? -1;
-            return prevIndex;
+            return MyCollections.Take(currentIndex).Select((row, idx) => new { row, idx }).LastOrDefault(x => x.row.IsHighlighted)?.idx ?? -1;
         }
         catch (Exception ex)
         {
@@ -1304,7 +1300,7 @@ public partial class MeldetecLogViewerControl : UserControl
                 for (long i = 0; i < total; i++)
                 {
                     char tag = ThemeManager.LogTagNormal;
-                    var values = (EnumLog.LogLevel[])Enum.GetValues(typeof(EnumLog.LogLevel));
+                    var values = Enum.GetValues<EnumLog.LogLevel>();
                     var level = values[Helper.Rand.Next(values.Length)];
                     if (level == EnumLog.LogLevel.Error)
                     {

@@ -485,10 +485,10 @@ namespace Torsatia.Common.UI
             Dispatcher.Invoke(() =>
             {
                 Clipboard.SetText(
-                    "User: " + (string)vU.Content + Environment.NewLine
-                    + "Key: " + (string)vK.Content + Environment.NewLine
-                    + (string)vD.Content + Environment.NewLine
-                    + "Machine ID: " + (string)vH.Content
+                    "User: " + vU.Content + Environment.NewLine
+                    + "Key: " + vK.Content + Environment.NewLine
+                    + vD.Content + Environment.NewLine
+                    + "Machine ID: " + vH.Content
                     );
             });
         }

@@ -191,7 +191,7 @@ namespace Torsatia.Common.UI
             }
             geom.Freeze();
 
-            var path = new Path
+            return new Path
             {
                 Data = geom,
                 Stroke = new SolidColorBrush(strokeColor),
@@ -199,7 +199,6 @@ namespace Torsatia.Common.UI
                 StrokeStartLineCap = PenLineCap.Round,
                 StrokeEndLineCap = PenLineCap.Round
             };
-            return path;
         }
 
         void DrawTicksAndLabels(double cx, double cy, double radius, double thickness)
@@ -284,8 +283,7 @@ namespace Torsatia.Common.UI
         // Перевод значения [0..100] в угол в градусах.
         double ValueToAngleDeg(double value)
         {
-            double angle = 180.0 - (value / 100.0) * 180.0;
-            return angle;
+            return 180.0 - (value / 100.0) * 180.0;
         }
 
         // Обратный перевод
