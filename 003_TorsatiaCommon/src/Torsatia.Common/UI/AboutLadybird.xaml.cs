@@ -228,7 +228,7 @@ namespace Torsatia.Common.UI
             if (DrummerCanvas.ActualWidth <= 0 || DrummerCanvas.ActualHeight <= 0)
                 return;
 
-            double size = 128.0;
+            double size = DrummerSprite8BitView.DisplaySize;
             double leftX = 8.0;
             double rightX = Math.Max(leftX + size, DrummerCanvas.ActualWidth - size - 8.0);
 
@@ -244,10 +244,10 @@ namespace Torsatia.Common.UI
         {
             foreach (var drummer in _drummers)
             {
-                int frame = (int)Math.Floor((elapsed + drummer.PhaseOffset * 0.65) * 12.0) % 8;
+                int frame = (int)Math.Floor((elapsed + drummer.PhaseOffset * 0.65) * 12.0) % DrummerSprite8BitView.FrameCount;
 
                 if (frame < 0)
-                    frame += 8;
+                    frame += DrummerSprite8BitView.FrameCount;
 
                 drummer.SetFrame(frame);
             }
