@@ -248,7 +248,7 @@ namespace Torsatia.Common.Models
         [Newtonsoft.Json.JsonProperty("delay_closetrades_point_max")]
         public int DelayCloseTradesPointMax { get; set; }
 
-        // ✅ Backward-compatibility: deserialize old keys
+        // Backward-compatibility: deserialize old keys
         [Newtonsoft.Json.JsonProperty("master_delay_trades_ms_enable")]
         private bool LegacyDelayOpenTradesMsEnable { set => DelayOpenTradesMsEnable = value; }
 

@@ -7,7 +7,7 @@ namespace Torsatia.Common.UI
 {
     public class AT_Group : HeaderedContentControl
     {
-        // 1. Dependency Properties
+        // Dependency Properties
         public static readonly DependencyProperty ShowHeaderProperty =
             DependencyProperty.Register(
                 "ShowHeader",
@@ -58,7 +58,7 @@ namespace Torsatia.Common.UI
                 new FrameworkPropertyMetadata(typeof(AT_Group)));
         }
 
-        // 2. Hook into Template Events
+        // Hook into Template Events
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
@@ -76,7 +76,7 @@ namespace Torsatia.Common.UI
         }
 
 
-        // 3. CLR Properties
+        // CLR Properties
         public bool ShowHeader { get => (bool)GetValue(ShowHeaderProperty); set => SetValue(ShowHeaderProperty, value); }
         public GridLength HeaderHeight { get => (GridLength)GetValue(HeaderHeightProperty); set => SetValue(HeaderHeightProperty, value); }
         public Brush HeaderBackgroundColour { get => (Brush)GetValue(HeaderBackgroundColourProperty); set => SetValue(HeaderBackgroundColourProperty, value); }

@@ -131,11 +131,11 @@ namespace Torsatia.Common.UI
             CreateDrummers();
             _drummerClock.Restart();
 
-            // 1. Constraints
+            // Constraints
             double staticWidth = LadybirdCanvas.ActualWidth > 0 ? LadybirdCanvas.ActualWidth : 840;
             double staticHeight = LadybirdCanvas.ActualHeight > 0 ? LadybirdCanvas.ActualHeight : 650;
 
-            // 2. Double-Buffered Surface
+            // Double-Buffered Surface
             var surface = new DoubleBufferedLadybirdSurface
             {
                 Width = staticWidth,
@@ -143,7 +143,7 @@ namespace Torsatia.Common.UI
             };
             LadybirdCanvas.Children.Add(surface);
 
-            // 3. Create main ladybird and guests
+            // Create main ladybird and guests
             var mainLadybird = CreateLadybirdBitmap(Brushes.DeepSkyBlue, Brushes.Navy, 22);
             surface.AddLadybird(mainLadybird, 0, true, 22);
 
@@ -166,7 +166,7 @@ namespace Torsatia.Common.UI
                 MarqueeCanvas.Children.Add(marquee);
             }
 
-            // 4. Render Pass
+            // Render Pass
             Stopwatch sw = Stopwatch.StartNew();
             double lastTime = sw.Elapsed.TotalSeconds;
 
