@@ -44,11 +44,11 @@ namespace Torsatia.Common.UI
 
         static void OnValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            if (d is GaugeMeter gf)
+            if (d is GaugeMeter gauge)
             {
                 var nv = (double)e.NewValue;
-                gf.AnimateNeedleTo(nv);
-                gf.PART_ValueLabel.Text = $"{(int)nv}%";
+                gauge.AnimateNeedleTo(nv);
+                gauge.PART_ValueLabel.Text = $"{(int)nv}%";
             }
         }
 
